@@ -189,9 +189,8 @@ namespace AtualizadorScript
             else
             {
                 string[] extensaoArquivo = arquivo.Split('.');
-                // Only the text after the last dot is checked, and only the exact forms "xml" and
-                // "XML" pass; "Xml" is rejected.
-                if (extensaoArquivo[extensaoArquivo.Length - 1] == "xml" || extensaoArquivo[extensaoArquivo.Length - 1] == "XML")
+                // Only the text after the last dot is checked, without regard to case.
+                if (extensaoArquivo[extensaoArquivo.Length - 1].ToLower() == "xml")
                     ultimoArquivo = arquivo;                
                 else
                 {
@@ -241,9 +240,8 @@ namespace AtualizadorScript
                 atualizadorScript.Completed += new CarregaScript.CarregaScript.CompletedEventHandler(Completed);
                 lstLog.Items.Add("### *** ATUALIZAÇÃO DE SCRIPT *** ###");
                 DateTime dataHora = DateTime.Now;
-                // The "hh" format is a 12-hour clock with no AM/PM marker, so morning and
-                // afternoon times look the same.
-                lstLog.Items.Add("Data: " + dataHora.ToString("dd/MM/yyyy") + " Hora: " + dataHora.ToString("hh:mm:ss"));
+                // The "HH" format is a 24-hour clock, so morning and afternoon times differ.
+                lstLog.Items.Add("Data: " + dataHora.ToString("dd/MM/yyyy") + " Hora: " + dataHora.ToString("HH:mm:ss"));
                 lstLog.Items.Add("Arquivo: " + txtArquivoScript.Text);
                 lstLog.Items.Add("");
                 // The scripts run on a separate thread so the window stays responsive; every
