@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 root() { if [ "$(id -u)" = 0 ]; then "$@"; else sudo "$@"; fi; }
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+if ! dpkg -s mono-complete xvfb postgresql >/dev/null 2>&1; then
     root apt-get update
     root env DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb postgresql
 fi
