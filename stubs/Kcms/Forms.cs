@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Kcms.Functions;
 
 namespace Kcms.Dialog
 {
@@ -54,12 +55,7 @@ namespace Kcms.Controls
         /// </summary>
         public int AsInt
         {
-            get
-            {
-                int numero;
-                int.TryParse(Text, out numero);
-                return numero;
-            }
+            get { return Text.ToInt(); }
             set { Text = value.ToString(); }
         }
 
