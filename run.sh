@@ -8,7 +8,8 @@ if ! dpkg -s mono-complete xvfb postgresql >/dev/null 2>&1; then
     root apt-get update
     root env DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb postgresql
 fi
-root service postgresql start
+# A socket lock file left by a server that no longer runs would stop the start.
+if ! pg_isready -q; then root rm -f /var/run/postgresql/.s.PGSQL.*.lock; root service postgresql start; fi
 # The stand-in database, as App.config names it, is made and loaded from stubs/banco.sql once.
 if ! root runuser -u postgres -- psql -tAc "SELECT 1 FROM pg_database WHERE datname = 'sup'" | grep -q 1; then
     root runuser -u postgres -- psql -qc "CREATE ROLE sup LOGIN PASSWORD 'sup'" -c "CREATE DATABASE sup OWNER sup"
