@@ -104,17 +104,19 @@ namespace AtualizadorScript
         /// <returns>String</returns>
         private string RetornarArquivo()
         {
-            OpenFileDialog arquivoScript = new OpenFileDialog();
-            arquivoScript.Filter = "XML files (*.xml)|*.xml";
-            arquivoScript.FilterIndex = 1;
-            arquivoScript.RestoreDirectory = true;
-            arquivoScript.CheckFileExists = true;
-            arquivoScript.AddExtension = true;
-            if (arquivoScript.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog arquivoScript = new OpenFileDialog())
             {
-                string NomeArquivo = arquivoScript.FileName.ToString();
-                if (NomeArquivo != "")
-                    return NomeArquivo;
+                arquivoScript.Filter = "XML files (*.xml)|*.xml";
+                arquivoScript.FilterIndex = 1;
+                arquivoScript.RestoreDirectory = true;
+                arquivoScript.CheckFileExists = true;
+                arquivoScript.AddExtension = true;
+                if (arquivoScript.ShowDialog() == DialogResult.OK)
+                {
+                    string NomeArquivo = arquivoScript.FileName.ToString();
+                    if (NomeArquivo != "")
+                        return NomeArquivo;
+                }
             }
             // An empty string stands for "nothing chosen"; AtribuirArquivo treats it as a silent
             // cancel.
@@ -374,6 +376,7 @@ namespace AtualizadorScript
         }
 
         public delegate void CompletedCallBack(bool Errors);
+        public delegate void ErroExecucaoCallBack(string Mensagem, int script, out bool PararExecucao);
         /// <summary>
         /// Método que escreve a mensagem de erro no log e
         /// para o carregamento do Script por erro de execução
@@ -382,13 +385,25 @@ namespace AtualizadorScript
         /// <param name="PararExecucao">Para Execução</param>
         private void ErroExecucao(string Mensagem, int script, out bool PararExecucao)
         {
-            UpdateStatus(String.Format("Erro ao atualizar o banco no script {0}.", script));
-            Msg.Error(Mensagem + "\nAté que o problema seja resolvido, não será possível continuar a atualização.\n"+"Favor contatar o suporte técnico.");
-            PararExecucao = true;
-            // Multi-line error text is split so each line becomes its own log entry.
-            string[] linhaErro = Mensagem.Split('\n');
-            for (int i = 0; i < linhaErro.Length; i++)
-                lstLog.Items.Add(linhaErro[i]);
+            if (InvokeRequired)
+            {
+                // Marshals to the UI thread, because this runs on the worker thread; the form is
+                // asked, as the list box has no handle until the Resumo tab is shown. The answer
+                // comes back in the arguments.
+                object[] argumentos = new object[] { Mensagem, script, null };
+                Invoke(new ErroExecucaoCallBack(ErroExecucao), argumentos);
+                PararExecucao = (bool)argumentos[2];
+            }
+            else
+            {
+                UpdateStatus(String.Format("Erro ao atualizar o banco no script {0}.", script));
+                Msg.Error(Mensagem + "\nAté que o problema seja resolvido, não será possível continuar a atualização.\n"+"Favor contatar o suporte técnico.");
+                PararExecucao = true;
+                // Multi-line error text is split so each line becomes its own log entry.
+                string[] linhaErro = Mensagem.Split('\n');
+                for (int i = 0; i < linhaErro.Length; i++)
+                    lstLog.Items.Add(linhaErro[i]);
+            }
         }
 
         public delegate void ClearProgressCallBack();
@@ -593,9 +608,10 @@ namespace AtualizadorScript
         /// <param name="e">Eventos</param>
         private void frmAtualizadorScript_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled when the user declines the confirmation, so the config and log
-            // are saved only on a confirmed exit.
-            if (!Fechar())
+            // Closing is cancelled while an update runs, as its thread still reports to this window,
+            // and when the user declines the confirmation, so the config and log are saved only on
+            // a confirmed exit.
+            if ((Updater != null && Updater.IsAlive) || !Fechar())
             {
                 e.Cancel = true;
             }

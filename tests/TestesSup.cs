@@ -167,6 +167,8 @@ namespace SUP.Tests
         [Fact]
         public void Atualizacao_ComandoQueFalhaParaNoScript()
         {
+            // A control touched from the worker thread throws, as on Windows under a debugger.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Abrir();
             Digitar(Exemplo("<Scripts>" +
                 "<Script Versao=\"642\"><Comando>SELECT FROM TABELA_INEXISTENTE</Comando></Script>" +
@@ -213,6 +215,21 @@ namespace SUP.Tests
             Assert.True(janela.IsDisposed);
             Assert.Contains("<ArquivoScript>" + script + "</ArquivoScript>", File.ReadAllText(ConfigXML));
             Assert.Equal(new[] { "Linha 1", "Linha 2" }, File.ReadAllLines(ScriptLog));
+        }
+
+        [Fact]
+        public void Fechamento_EsperaOFimDaAtualizacao()
+        {
+            Abrir();
+            Digitar(Exemplo("<Scripts><Script Versao=\"641\"><Comando>SELECT pg_sleep(1)</Comando></Script></Scripts>"));
+            Campo<Button>("btnAtualizar").PerformClick();
+            resposta = DialogResult.Yes;
+            janela.Close();
+            Assert.Empty(dialogos);
+            Esperar("Atualização realizada com sucesso.");
+            Assert.Equal("641", Banco.SQL("SELECT LASTUPDATE_DB FROM PARAM_GERAL"));
+            janela.Close();
+            Assert.True(janela.IsDisposed);
         }
 
         [Fact]
