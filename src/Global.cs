@@ -16,7 +16,7 @@ namespace AtualizadorScript
 
         public static void ConectarBD(string[] args)
         {
-            dados = new Global.Dados(args);
+            dados = new Dados(args);
         }
 
 
@@ -32,11 +32,9 @@ namespace AtualizadorScript
             {
                 try
                 {
-                    int l = Args.Length;
-
                     // The number of command-line arguments selects the DatabaseConnection
                     // overload; any count other than 3, 4 or 5 uses the parameterless one.
-                    switch (l)
+                    switch (Args.Length)
                     {
                         case 5:
                             db = new DatabaseConnection(Args[0], Args[1], Args[2], Args[3], Args[4]);

@@ -113,7 +113,7 @@ namespace AtualizadorScript
                 arquivoScript.AddExtension = true;
                 if (arquivoScript.ShowDialog() == DialogResult.OK)
                 {
-                    string NomeArquivo = arquivoScript.FileName.ToString();
+                    string NomeArquivo = arquivoScript.FileName;
                     if (NomeArquivo != "")
                         return NomeArquivo;
                 }
@@ -336,13 +336,11 @@ namespace AtualizadorScript
                 }
                 else
                 {
-                    {
-                        // Counts the database version up by one for each finished script, so the
-                        // field tracks progress without querying the database.
-                        txtUltimoUpdate.AsInt++;
-                        UpdateStatus(string.Format("Executando Script {0}. Por favor aguarde.", txtUltimoUpdate.AsInt));
-                        prgAtualizar.PerformStep();
-                    }
+                    // Counts the database version up by one for each finished script, so the
+                    // field tracks progress without querying the database.
+                    txtUltimoUpdate.AsInt++;
+                    UpdateStatus(string.Format("Executando Script {0}. Por favor aguarde.", txtUltimoUpdate.AsInt));
+                    prgAtualizar.PerformStep();
                 }
             }
         }
@@ -362,11 +360,11 @@ namespace AtualizadorScript
             {
                 if (Aborted)
                 {
-                    UpdateStatus(string.Format("Atualização abortada."));
+                    UpdateStatus("Atualização abortada.");
                 }
                 else
                 {
-                    UpdateStatus(string.Format("Atualização realizada com sucesso."));
+                    UpdateStatus("Atualização realizada com sucesso.");
                 }
                 // Reloads both versions from the file and the database, so the displayed numbers
                 // and the Update button match the real state after a full or aborted run.
@@ -414,7 +412,7 @@ namespace AtualizadorScript
         {
             if (prgAtualizar.InvokeRequired)
             {
-                Invoke(new ClearProgressCallBack(ClearProgress), new object[] {});
+                Invoke(new ClearProgressCallBack(ClearProgress));
             }
             else
             {   
