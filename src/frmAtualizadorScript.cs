@@ -373,7 +373,7 @@ namespace AtualizadorScript
             }             
         }
 
-        public delegate void CompletedCallBack(bool Errors);
+        public delegate void CompletedCallBack(bool Aborted);
         public delegate void ErroExecucaoCallBack(string Mensagem, int script, out bool PararExecucao);
         /// <summary>
         /// Método que escreve a mensagem de erro no log e
